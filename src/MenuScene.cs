@@ -146,6 +146,8 @@ public class MenuScene : ClassBase
 		this.StartBtn.PressCallBack = OnStart;
 		
 		this.FadeIn(0.5f, false);
+		
+		this.UpdateUseIcon();
 	}
 	
 	public override void LoadEndBGM(string bgm_name, BGM bgm)
@@ -303,6 +305,9 @@ public class MenuScene : ClassBase
 			{
 				cGameMgr.Instance.SoundMgr.SE_Player.PlayOneShot(Hone);
 			}
+			
+			// New unlocks flash.
+			UpdateUseIcon();
 		}
 	}
 	
