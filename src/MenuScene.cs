@@ -205,9 +205,8 @@ public class MenuScene : ClassBase
 		{
 			DirectoryInfo d = new DirectoryInfo(dialog.SelectedPath);
 
-			// Walks every subfolder; a large folder can take a long time or fail on folders it
-			// cannot read.
-			FileInfo[] info = d.GetFiles("*.*", SearchOption.AllDirectories);
+			// Walks every subfolder it can read; a large folder can take a long time.
+			FileInfo[] info = GetReadableFiles(d).ToArray();
 			
 			// The first matching file picks the single scan mode. An .exe wins only if it comes
 			// first, so a folder mixing several kinds is checked only one way.
@@ -309,6 +308,29 @@ public class MenuScene : ClassBase
 			// New unlocks flash.
 			UpdateUseIcon();
 		}
+	}
+	
+	/// <summary>
+	/// Files of the folder and of every subfolder under it; a folder that cannot be read is skipped.
+	/// </summary>
+	List<FileInfo> GetReadableFiles(DirectoryInfo d)
+	{
+		List<FileInfo> files = new List<FileInfo>();
+		
+		try
+		{
+			files.AddRange(d.GetFiles("*.*"));
+			
+			foreach(DirectoryInfo sub in d.GetDirectories())
+			{
+				files.AddRange(GetReadableFiles(sub));
+			}
+		}
+		catch(System.UnauthorizedAccessException)
+		{
+		}
+		
+		return files;
 	}
 	
 	/// <summary>
