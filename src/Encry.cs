@@ -21,10 +21,10 @@ public class Encry : MonoBehaviour
 	
 	public void Save()
 	{
-		SaveOatchData(this.Ver);
+		SavePatchData(this.Ver);
 	}
 	
-	public bool SaveOatchData(int ver)
+	public bool SavePatchData(int ver)
 	{
 		// The file name is padded to three digits: version 7 gives PatchSub007.dat in the app
 		// folder.
@@ -71,18 +71,16 @@ public class Encry : MonoBehaviour
 	public void WriteEncryPath(BinaryWriter bw, byte ana)
 	{
 		//パス取得
-		string pass = cGameMgr.Instance.GetAppPath();
+		string path = cGameMgr.Instance.GetAppPath();
 		
-		byte[] s_pass = Encry.ToShiftJis(pass);
+		byte[] s_path = Encry.ToShiftJis(path);
 		
-		if(s_pass != null)
+		if(s_path != null)
 		{
 			// The length prefix is a 4-byte int counting Shift_JIS bytes, not characters.
-			bw.Write(s_pass.Length);
+			bw.Write(s_path.Length);
 			
-			byte[] enr = _Encry(s_pass, ana);
-			
-			bw.Write(enr);
+			bw.Write(_Encry(s_path, ana));
 		}
 	}
 	
@@ -128,9 +126,7 @@ public class Encry : MonoBehaviour
 		
 		Encoding outCode = Encoding.GetEncoding("shift_jis");
 		
-		byte[] outBytes  = Encoding.Convert(inCode, outCode, inBytes);
-		
-		return outBytes;
+		return Encoding.Convert(inCode, outCode, inBytes);
 	}
 	
 	byte[] _Encry(byte[] p, byte analysis)
