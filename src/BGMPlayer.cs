@@ -56,7 +56,7 @@ public class BGMPlayer : MonoBehaviour
 	/// vol is a percentage from 0 to 100 and is stored as a 0 to 1 fraction. A null clip is logged
 	/// and ignored, so the previous clip keeps playing.
 	/// </summary>
-	public void Play(AudioClip main, SoundTable playtable, bool is_ioop = true, float vol = 100.0f)
+	public void Play(AudioClip main, SoundTable playtable, bool is_loop = true, float vol = 100.0f)
 	{
 		if(main == null)
 		{
@@ -69,7 +69,7 @@ public class BGMPlayer : MonoBehaviour
 
 		this.Loop_Player.clip = main;
 		
-		this.Loop_Player.loop = is_ioop;
+		this.Loop_Player.loop = is_loop;
 		
 		if(this.PlayTable != null)
 		{
