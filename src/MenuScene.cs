@@ -415,14 +415,14 @@ public class MenuScene : ClassBase
 				fs.Seek(22, SeekOrigin.Begin);
 				
 				// Byte 22 holds the track number.
-				_cdda.track = (int)fs.ReadByte();
+				_cdda.track = fs.ReadByte();
 				
 				fs.Seek(41, SeekOrigin.Begin);
 				
-				int _m = (int)fs.ReadByte();
+				int _s = fs.ReadByte();
 				
-				// Byte 41 is added as is and byte 42 times 60, giving a length in seconds.
-				int _s = (int)fs.ReadByte() * 60;
+				// Byte 41 holds the seconds and byte 42 the minutes, giving a length in seconds.
+				int _m = fs.ReadByte() * 60;
 				
 				_cdda.time = _m + _s;
 				
